@@ -1,0 +1,10 @@
+namespace TelerikAspNetCoreApp424.Models;
+
+public class OrderViewModel
+{
+    public int OrderID { get; set; }
+    public decimal? Freight { get; set; }
+    public DateTime? OrderDate { get; set; }
+    public string ShipName { get; set; }
+    public string ShipCity { get; set; }
+}

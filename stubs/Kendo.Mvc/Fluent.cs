@@ -1,0 +1,91 @@
+// Stand-in for Kendo.Mvc's fluent builders: each keeps the options that the view sets.
+using System.Linq.Expressions;
+using Microsoft.AspNetCore.Mvc;
+
+namespace Kendo.Mvc.UI.Fluent;
+
+public class GridToolBarCommandFactory<T> : List<object>
+{
+    public void Create() => Add("create");
+}
+
+public class GridActionCommandFactory<T> : List<object>
+{
+    public void Edit() => Add("edit");
+}
+
+public class GridColumnFactory<T> : List<object>
+{
+    public GridBoundColumnBuilder<T> Bound<TValue>(Expression<Func<T, TValue>> expression)
+    {
+        var column = new GridBoundColumnBuilder<T>().Set("field", ((MemberExpression)expression.Body).Member.Name);
+        Add(column);
+        return column;
+    }
+
+    public void Command(Action<GridActionCommandFactory<T>> configure)
+    {
+        var commands = new GridActionCommandFactory<T>();
+        configure(commands);
+        Add(new { command = commands });
+    }
+}
+
+public class GridBoundColumnBuilder<T> : Options<GridBoundColumnBuilder<T>>
+{
+    public GridBoundColumnBuilder<T> Filterable(bool enabled) => Set("filterable", enabled);
+    public GridBoundColumnBuilder<T> Format(string format) => Set("format", format);
+}
+
+public class GridEditingSettingsBuilder<T> : Options<GridEditingSettingsBuilder<T>>
+{
+    public GridEditingSettingsBuilder<T> Mode(GridEditMode mode) => Set("mode", mode.ToString().ToLowerInvariant());
+
+    // Not rendered: the popup shows Kendo's own editors.
+    public void TemplateName(string templateName) { }
+}
+
+public class DataSourceBuilder<T>(IUrlHelper url) : Options<DataSourceBuilder<T>>
+{
+    readonly Dictionary<string, object> transport = new() { ["prefix"] = "" };
+    internal readonly DataSourceEventBuilder Handlers = new();
+
+    public DataSourceBuilder<T> Ajax() => Set("type", "aspnetmvc-ajax").Set("serverPaging", true).Set("serverSorting", true).Set("serverFiltering", true).Set("transport", transport);
+    public DataSourceBuilder<T> PageSize(int pageSize) => Set("pageSize", pageSize);
+    public DataSourceBuilder<T> Events(Action<DataSourceEventBuilder> configure) { configure(Handlers); return this; }
+    public DataSourceBuilder<T> Read(Action<CrudOperationBuilder> configure) => Operation("read", configure);
+    public DataSourceBuilder<T> Update(Action<CrudOperationBuilder> configure) => Operation("update", configure);
+
+    public DataSourceBuilder<T> Model(Action<DataSourceModelDescriptorFactory<T>> configure) =>
+        Set("schema", new { data = "Data", total = "Total", errors = "Errors", model = new DataSourceModelDescriptorFactory<T>() }, schema => configure(schema.model));
+
+    DataSourceBuilder<T> Operation(string name, Action<CrudOperationBuilder> configure)
+    {
+        var operation = new CrudOperationBuilder(url);
+        configure(operation);
+        transport[name] = operation;
+        return this;
+    }
+}
+
+public class CrudOperationBuilder(IUrlHelper url) : Options<CrudOperationBuilder>
+{
+    public void Action(string actionName, string controllerName) => Set("url", url.Action(actionName, controllerName));
+}
+
+public class DataSourceModelDescriptorFactory<T> : Options<DataSourceModelDescriptorFactory<T>>
+{
+    public DataSourceModelDescriptorFactory() => Set("fields", typeof(T).GetProperties().ToDictionary(property => property.Name, property =>
+    {
+        var type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+        return new { type = type == typeof(string) ? "string" : type == typeof(DateTime) ? "date" : "number" };
+    }));
+
+    public void Id<TValue>(Expression<Func<T, TValue>> expression) => Set("id", ((MemberExpression)expression.Body).Member.Name);
+}
+
+public class DataSourceEventBuilder : Options<DataSourceEventBuilder>
+{
+    public DataSourceEventBuilder Error(string handler) => Set("error", handler);
+    public DataSourceEventBuilder RequestEnd(string handler) => Set("requestEnd", handler);
+}
