@@ -1,5 +1,4 @@
 using Kendo.Mvc.Extensions;
-using Kendo.Mvc.UI;
 using Microsoft.AspNetCore.Mvc;
 using TelerikAspNetCoreApp424.Models;
 
@@ -17,5 +16,5 @@ public class GridController : Controller
         ShipCity = new[] { "Berlin", "Lyon", "Madrid", "Oslo", "Porto", "Turin", "Vienna" }[i % 7]
     }).ToList();
 
-    public IActionResult Orders_Read([DataSourceRequest] DataSourceRequest request) => Json(Orders.ToDataSourceResult(request));
+    public IActionResult Orders_Read() => Json(Orders.ToDataSourceResult());
 }

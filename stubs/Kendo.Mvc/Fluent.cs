@@ -1,4 +1,4 @@
-// Stand-in for Kendo.Mvc's fluent builders: each keeps the options that the view sets.
+// Stand-in for Kendo.Mvc's fluent builders: each keeps the options that the view sets; the grid gets every order and pages, sorts and filters them in the browser.
 using System.Linq.Expressions;
 using Microsoft.AspNetCore.Mvc;
 
@@ -50,7 +50,7 @@ public class DataSourceBuilder<T>(IUrlHelper url) : Options<DataSourceBuilder<T>
     readonly Dictionary<string, object> transport = new() { ["prefix"] = "" };
     internal readonly DataSourceEventBuilder Handlers = new();
 
-    public DataSourceBuilder<T> Ajax() => Set("type", "aspnetmvc-ajax").Set("serverPaging", true).Set("serverSorting", true).Set("serverFiltering", true).Set("transport", transport);
+    public DataSourceBuilder<T> Ajax() => Set("type", "aspnetmvc-ajax").Set("transport", transport);
     public DataSourceBuilder<T> PageSize(int pageSize) => Set("pageSize", pageSize);
     public DataSourceBuilder<T> Events(Action<DataSourceEventBuilder> configure) { configure(Handlers); return this; }
     public DataSourceBuilder<T> Read(Action<CrudOperationBuilder> configure) => Operation("read", configure);

@@ -4,7 +4,6 @@ using System.Text.Encodings.Web;
 using System.Text.Json;
 using Kendo.Mvc.UI.Fluent;
 using Microsoft.AspNetCore.Html;
-using Microsoft.AspNetCore.Mvc.ModelBinding;
 using Microsoft.AspNetCore.Mvc.Rendering;
 using Microsoft.AspNetCore.Mvc.Routing;
 
@@ -57,20 +56,6 @@ public class Options<TBuilder> : Dictionary<string, object> where TBuilder : Opt
 {
     protected internal TBuilder Set(string key, object value) { this[key] = value; return (TBuilder)this; }
     protected TBuilder Set<TChild>(string key, TChild child, Action<TChild> configure) { configure(child); return Set(key, child); }
-}
-
-// Binds the request from the form's root.
-public class DataSourceRequestAttribute : Attribute, IModelNameProvider
-{
-    public string Name => "";
-}
-
-public class DataSourceRequest
-{
-    public int Page { get; set; }
-    public int PageSize { get; set; }
-    public string Sort { get; set; }
-    public string Filter { get; set; }
 }
 
 public class DataSourceResult
