@@ -54,7 +54,7 @@ namespace AspNetCore
                         read.Action("Orders_Update", "Grid");
                     };
         private static readonly Action<Kendo.Mvc.UI.Fluent.DataSourceBuilder<OrderViewModel>> __tagHelperAttribute_7 = delegate(Kendo.Mvc.UI.Fluent.DataSourceBuilder<OrderViewModel> dataSource) {
-                dataSource.Ajax().PageSize(20).Model(__tagHelperAttribute_3).Events(__tagHelperAttribute_4).Read(__tagHelperAttribute_5).Update(__tagHelperAttribute_6);
+                dataSource.Ajax().PageSize(20).Model(__tagHelperAttribute_3).Events(__tagHelperAttribute_4).Read(__tagHelperAttribute_5).Update(__tagHelperAttribute_6).Create(create => create.Action("Orders_Create", "Grid"));
             };
 #pragma warning disable 1998
         public override async Task ExecuteAsync()

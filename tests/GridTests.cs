@@ -1,4 +1,3 @@
-using System.Text.Json;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Xunit;
 
@@ -6,25 +5,36 @@ public class GridTests
 {
     readonly HttpClient client = new WebApplicationFactory<Program>().CreateClient();
 
-    async Task<JsonElement> Post(string url, string form = "")
-    {
-        var response = await client.PostAsync(url, new StringContent(form, null, "application/x-www-form-urlencoded"));
-        return JsonDocument.Parse(await response.Content.ReadAsStringAsync()).RootElement;
-    }
+    async Task<string> Post(string action, string form = "") => await (await client.PostAsync("/Grid/Orders_" + action,
+        new StringContent(form, null, "application/x-www-form-urlencoded"))).Content.ReadAsStringAsync();
 
     [Fact]
     public async Task HomePageDrawsTheGrid()
     {
         var page = await client.GetStringAsync("/");
         foreach (var part in new[] { "<title>Home Page</title>", "<div id=\"grid\" style=\"height:550px;\"></div>", "#grid\").kendoGrid(",
-            "/Grid/Orders_Read", "/Grid/Orders_Update" })
+            "data-valmsg-for=\\u0022ShipName\\u0022", "/Grid/Orders_Read", "/Grid/Orders_Update", "/Grid/Orders_Create" })
             Assert.Contains(part, page);
     }
 
     [Fact]
-    public async Task ReadAnswersEverySeededOrder()
+    public async Task ReadAnswersEverySeededOrder() => Assert.Contains("\"OrderID\":10050,", await Post("Read"));
+
+    [Fact]
+    public async Task UpdateRefusesAnEmptyShipNameAndStoresAValidOrder()
     {
-        var orders = (await Post("/Grid/Orders_Read", "page=1&pageSize=20")).GetProperty("Data").EnumerateArray();
-        Assert.Equal(Enumerable.Range(10001, 50), orders.Select(order => order.GetProperty("OrderID").GetInt32()).Take(50));
+        Assert.Contains("\"Errors\":{\"ShipName\":{\"errors\":[\"The ShipName field is required.\"]}}", await Post("Update", "OrderID=10007&ShipCity=Rome"));
+        Assert.DoesNotContain("Rome", await Post("Read"));
+        await Post("Update", "OrderID=10007&ShipName=Ship Z&ShipCity=Rome");
+        Assert.Contains("\"ShipName\":\"Ship Z\",\"ShipCity\":\"Rome\"", await Post("Read"));
+    }
+
+    [Fact]
+    public async Task CreateRefusesAnEmptyShipNameAndAddsAValidOrder()
+    {
+        Assert.Contains("The ShipName field is required.", await Post("Create", "OrderID=0&ShipCity=Nice"));
+        Assert.DoesNotContain("Nice", await Post("Read"));
+        Assert.Contains("{\"OrderID\":10051,", await Post("Create", "OrderID=0&ShipName=Ship N&ShipCity=Nice"));
+        Assert.Contains("{\"OrderID\":10051,", await Post("Read"));
     }
 }

@@ -17,4 +17,21 @@ public class GridController : Controller
     }).ToList();
 
     public IActionResult Orders_Read() => Json(Orders.ToDataSourceResult());
+
+    public IActionResult Orders_Update(OrderViewModel order)
+    {
+        if (ModelState.IsValid)
+            Orders[Orders.FindIndex(stored => stored.OrderID == order.OrderID)] = order;
+        return Json(new[] { order }.ToDataSourceResult(ModelState));
+    }
+
+    public IActionResult Orders_Create(OrderViewModel order)
+    {
+        if (ModelState.IsValid)
+        {
+            order.OrderID = Orders.Max(stored => stored.OrderID) + 1;
+            Orders.Add(order);
+        }
+        return Json(new[] { order }.ToDataSourceResult(ModelState));
+    }
 }

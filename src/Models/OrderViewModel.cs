@@ -1,3 +1,5 @@
+using System.ComponentModel.DataAnnotations;
+
 namespace TelerikAspNetCoreApp424.Models;
 
 public class OrderViewModel
@@ -5,6 +7,7 @@ public class OrderViewModel
     public int OrderID { get; set; }
     public decimal? Freight { get; set; }
     public DateTime? OrderDate { get; set; }
+    [Required]
     public string ShipName { get; set; }
     public string ShipCity { get; set; }
 }

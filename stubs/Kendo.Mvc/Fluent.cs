@@ -1,6 +1,8 @@
-// Stand-in for Kendo.Mvc's fluent builders: each keeps the options that the view sets; the grid gets every order and pages, sorts and filters them in the browser.
+// Stand-in for Kendo.Mvc's fluent builders: each keeps the options that the view sets; Kendo UI pages, sorts and filters.
 using System.Linq.Expressions;
+using System.Text.Encodings.Web;
 using Microsoft.AspNetCore.Mvc;
+using Microsoft.AspNetCore.Mvc.Rendering;
 
 namespace Kendo.Mvc.UI.Fluent;
 
@@ -37,17 +39,21 @@ public class GridBoundColumnBuilder<T> : Options<GridBoundColumnBuilder<T>>
     public GridBoundColumnBuilder<T> Format(string format) => Set("format", format);
 }
 
-public class GridEditingSettingsBuilder<T> : Options<GridEditingSettingsBuilder<T>>
+public class GridEditingSettingsBuilder<T>(IHtmlHelper html) : Options<GridEditingSettingsBuilder<T>>
 {
     public GridEditingSettingsBuilder<T> Mode(GridEditMode mode) => Set("mode", mode.ToString().ToLowerInvariant());
 
-    // Not rendered: the popup shows Kendo's own editors.
-    public void TemplateName(string templateName) { }
+    public void TemplateName(string templateName)
+    {
+        var writer = new StringWriter();
+        html.Partial("EditorTemplates/" + templateName).WriteTo(writer, HtmlEncoder.Default);
+        Set("template", writer.ToString());
+    }
 }
 
 public class DataSourceBuilder<T>(IUrlHelper url) : Options<DataSourceBuilder<T>>
 {
-    readonly Dictionary<string, object> transport = new() { ["prefix"] = "" };
+    readonly Dictionary<string, object> transport = [];
     internal readonly DataSourceEventBuilder Handlers = new();
 
     public DataSourceBuilder<T> Ajax() => Set("type", "aspnetmvc-ajax").Set("transport", transport);
@@ -55,6 +61,7 @@ public class DataSourceBuilder<T>(IUrlHelper url) : Options<DataSourceBuilder<T>
     public DataSourceBuilder<T> Events(Action<DataSourceEventBuilder> configure) { configure(Handlers); return this; }
     public DataSourceBuilder<T> Read(Action<CrudOperationBuilder> configure) => Operation("read", configure);
     public DataSourceBuilder<T> Update(Action<CrudOperationBuilder> configure) => Operation("update", configure);
+    public DataSourceBuilder<T> Create(Action<CrudOperationBuilder> configure) => Operation("create", configure);
 
     public DataSourceBuilder<T> Model(Action<DataSourceModelDescriptorFactory<T>> configure) =>
         Set("schema", new { data = "Data", total = "Total", errors = "Errors", model = new DataSourceModelDescriptorFactory<T>() }, schema => configure(schema.model));

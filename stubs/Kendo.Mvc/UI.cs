@@ -34,7 +34,7 @@ public class GridBuilder<T>(IHtmlHelper html) : Options<GridBuilder<T>>, IHtmlCo
     public GridBuilder<T> Filterable() => Set("filterable", true);
     public GridBuilder<T> ToolBar(Action<GridToolBarCommandFactory<T>> configure) => Set("toolbar", new(), configure);
     public GridBuilder<T> Columns(Action<GridColumnFactory<T>> configure) => Set("columns", new(), configure);
-    public GridBuilder<T> Editable(Action<GridEditingSettingsBuilder<T>> configure) => Set("editable", new(), configure);
+    public GridBuilder<T> Editable(Action<GridEditingSettingsBuilder<T>> configure) => Set("editable", new(html), configure);
 
     public GridBuilder<T> DataSource(Action<DataSourceBuilder<T>> configure)
     {
