@@ -27,10 +27,10 @@ namespace AspNetCore
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA1", @"c7db93cdf62b8b46b4751632b2b0df7d75bed2e0", @"/Views/_ViewImports.cshtml")]
     public class Views_Home_Index : global::Microsoft.AspNetCore.Mvc.Razor.RazorPage<dynamic>
     {
-        private static readonly Action<Kendo.Mvc.UI.Fluent.GridToolBarCommandFactory<OrderViewModel>> __tagHelperAttribute_0 = delegate(Kendo.Mvc.UI.Fluent.GridToolBarCommandFactory<OrderViewModel> tools) {
+        private static readonly Action<Kendo.Mvc.UI.Fluent.GridToolBarCommandFactory<OrderViewModel>> ConfigureToolBar = delegate(Kendo.Mvc.UI.Fluent.GridToolBarCommandFactory<OrderViewModel> tools) {
                 tools.Create();
             };
-        private static readonly Action<Kendo.Mvc.UI.Fluent.GridColumnFactory<OrderViewModel>> __tagHelperAttribute_1 = delegate(Kendo.Mvc.UI.Fluent.GridColumnFactory<OrderViewModel> columns) {
+        private static readonly Action<Kendo.Mvc.UI.Fluent.GridColumnFactory<OrderViewModel>> ConfigureColumns = delegate(Kendo.Mvc.UI.Fluent.GridColumnFactory<OrderViewModel> columns) {
                 columns.Bound<System.Int32>(p => p.OrderID).Filterable(false);
                 columns.Bound<System.Decimal?>(p => p.Freight);
                 columns.Bound<System.DateTime?>(p => p.OrderDate).Format("{0:MM/dd/yyyy}");
@@ -38,23 +38,23 @@ namespace AspNetCore
                 columns.Bound<System.String>(p => p.ShipCity);
                 columns.Command(builder => builder.Edit());
             };
-        private static readonly Action<Kendo.Mvc.UI.Fluent.GridEditingSettingsBuilder<OrderViewModel>> __tagHelperAttribute_2 = delegate(Kendo.Mvc.UI.Fluent.GridEditingSettingsBuilder<OrderViewModel> editing) {
+        private static readonly Action<Kendo.Mvc.UI.Fluent.GridEditingSettingsBuilder<OrderViewModel>> ConfigureEditing = delegate(Kendo.Mvc.UI.Fluent.GridEditingSettingsBuilder<OrderViewModel> editing) {
                 editing.Mode(GridEditMode.PopUp).TemplateName("CustomEditor");
             };
-        private static readonly Action<Kendo.Mvc.UI.Fluent.DataSourceModelDescriptorFactory<OrderViewModel>> __tagHelperAttribute_3 = delegate(Kendo.Mvc.UI.Fluent.DataSourceModelDescriptorFactory<OrderViewModel> model) {
+        private static readonly Action<Kendo.Mvc.UI.Fluent.DataSourceModelDescriptorFactory<OrderViewModel>> ConfigureModel = delegate(Kendo.Mvc.UI.Fluent.DataSourceModelDescriptorFactory<OrderViewModel> model) {
                 model.Id(i => i.OrderID);
             };
-        private static readonly Action<Kendo.Mvc.UI.Fluent.DataSourceEventBuilder> __tagHelperAttribute_4 = delegate(Kendo.Mvc.UI.Fluent.DataSourceEventBuilder events) {
+        private static readonly Action<Kendo.Mvc.UI.Fluent.DataSourceEventBuilder> ConfigureEvents = delegate(Kendo.Mvc.UI.Fluent.DataSourceEventBuilder events) {
                     events.Error("onError").RequestEnd("onAddEnd");
                 };
-        private static readonly Action<Kendo.Mvc.UI.Fluent.CrudOperationBuilder> __tagHelperAttribute_5 = delegate(Kendo.Mvc.UI.Fluent.CrudOperationBuilder read) {
+        private static readonly Action<Kendo.Mvc.UI.Fluent.CrudOperationBuilder> ConfigureRead = delegate(Kendo.Mvc.UI.Fluent.CrudOperationBuilder read) {
                         read.Action("Orders_Read", "Grid");
                     };
-        private static readonly Action<Kendo.Mvc.UI.Fluent.CrudOperationBuilder> __tagHelperAttribute_6 = delegate(Kendo.Mvc.UI.Fluent.CrudOperationBuilder read) {
+        private static readonly Action<Kendo.Mvc.UI.Fluent.CrudOperationBuilder> ConfigureUpdate = delegate(Kendo.Mvc.UI.Fluent.CrudOperationBuilder read) {
                         read.Action("Orders_Update", "Grid");
                     };
-        private static readonly Action<Kendo.Mvc.UI.Fluent.DataSourceBuilder<OrderViewModel>> __tagHelperAttribute_7 = delegate(Kendo.Mvc.UI.Fluent.DataSourceBuilder<OrderViewModel> dataSource) {
-                dataSource.Ajax().PageSize(20).Model(__tagHelperAttribute_3).Events(__tagHelperAttribute_4).Read(__tagHelperAttribute_5).Update(__tagHelperAttribute_6).Create(create => create.Action("Orders_Create", "Grid"));
+        private static readonly Action<Kendo.Mvc.UI.Fluent.DataSourceBuilder<OrderViewModel>> ConfigureDataSource = delegate(Kendo.Mvc.UI.Fluent.DataSourceBuilder<OrderViewModel> dataSource) {
+                dataSource.Ajax().PageSize(20).Model(ConfigureModel).Events(ConfigureEvents).Read(ConfigureRead).Update(ConfigureUpdate).Create(create => create.Action("Orders_Create", "Grid"));
             };
 #pragma warning disable 1998
         public override async Task ExecuteAsync()
@@ -72,15 +72,15 @@ namespace AspNetCore
 #line 8 "/Views/Home/Index.cshtml"
    Write(Html.Kendo().Grid<OrderViewModel>()
         .Name("grid")
-        .ToolBar(__tagHelperAttribute_0)
-        .Columns(__tagHelperAttribute_1)
+        .ToolBar(ConfigureToolBar)
+        .Columns(ConfigureColumns)
         .Pageable()
-        .Editable(__tagHelperAttribute_2)
+        .Editable(ConfigureEditing)
         .Sortable()
         .Scrollable()
         .Filterable()
         .HtmlAttributes(new { style = "height:550px;" })
-        .DataSource(__tagHelperAttribute_7)
+        .DataSource(ConfigureDataSource)
     );
 
 #line default
