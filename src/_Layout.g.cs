@@ -50,8 +50,8 @@ namespace AspNetCore
         private static readonly Action<Kendo.Mvc.UI.Fluent.CrudOperationBuilder> ConfigureRead = delegate(Kendo.Mvc.UI.Fluent.CrudOperationBuilder read) {
                         read.Action("Orders_Read", "Grid");
                     };
-        private static readonly Action<Kendo.Mvc.UI.Fluent.CrudOperationBuilder> ConfigureUpdate = delegate(Kendo.Mvc.UI.Fluent.CrudOperationBuilder read) {
-                        read.Action("Orders_Update", "Grid");
+        private static readonly Action<Kendo.Mvc.UI.Fluent.CrudOperationBuilder> ConfigureUpdate = delegate(Kendo.Mvc.UI.Fluent.CrudOperationBuilder update) {
+                        update.Action("Orders_Update", "Grid");
                     };
         private static readonly Action<Kendo.Mvc.UI.Fluent.DataSourceBuilder<OrderViewModel>> ConfigureDataSource = delegate(Kendo.Mvc.UI.Fluent.DataSourceBuilder<OrderViewModel> dataSource) {
                 dataSource.Ajax().PageSize(20).Model(ConfigureModel).Events(ConfigureEvents).Read(ConfigureRead).Update(ConfigureUpdate).Create(create => create.Action("Orders_Create", "Grid"));
