@@ -31,11 +31,11 @@ namespace AspNetCore
                 tools.Create();
             };
         private static readonly Action<Kendo.Mvc.UI.Fluent.GridColumnFactory<OrderViewModel>> ConfigureColumns = delegate(Kendo.Mvc.UI.Fluent.GridColumnFactory<OrderViewModel> columns) {
-                columns.Bound<System.Int32>(p => p.OrderID).Filterable(false);
-                columns.Bound<System.Decimal?>(p => p.Freight);
-                columns.Bound<System.DateTime?>(p => p.OrderDate).Format("{0:MM/dd/yyyy}");
-                columns.Bound<System.String>(p => p.ShipName);
-                columns.Bound<System.String>(p => p.ShipCity);
+                columns.Bound(p => p.OrderID).Filterable(false);
+                columns.Bound(p => p.Freight);
+                columns.Bound(p => p.OrderDate).Format("{0:MM/dd/yyyy}");
+                columns.Bound(p => p.ShipName);
+                columns.Bound(p => p.ShipCity);
                 columns.Command(builder => builder.Edit());
             };
         private static readonly Action<Kendo.Mvc.UI.Fluent.GridEditingSettingsBuilder<OrderViewModel>> ConfigureEditing = delegate(Kendo.Mvc.UI.Fluent.GridEditingSettingsBuilder<OrderViewModel> editing) {
